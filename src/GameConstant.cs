@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class GameConstant : MonoBehaviour {
+
+	public static bool soomlaInit = false;
+	public static int counter;
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class WheelRotation : MonoBehaviour {
+	//This script tracks the rotation of Cross wheels
+	public Transform wheel;
+	// Use this for initialization
+	void Start () {
+
+	}
+
+	// Update is called once per frame
+	void Update () {
+		// Copies the wheel's local rotation every frame, so this object turns with it.
+		transform.localRotation = wheel.localRotation;
+	}
+}
