@@ -267,7 +267,7 @@ public void RightButtonUp(){
 	#endregion
 	#region Hand Break
 	public void SpeedDownCar(){		
-		FindObjectOfType<MoveCarScript>().isSpeedButtonPressed = true;
+		FindObjectOfType<MoveCarScript>().isSpeedButtonPressed = false;
 	}
 	#endregion
 	#region Reward add

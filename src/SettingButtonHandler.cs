@@ -15,7 +15,7 @@ public class SettingButtonHandler : MonoBehaviour {
 
 
 	Image SteeringMode;
-	Image Matrics;
+	public Image Matrics;
 	public Image Graphics;
 	Image Music;
 
@@ -50,6 +50,9 @@ public class SettingButtonHandler : MonoBehaviour {
 	
 		//default setting drive
 		settingControl = 4;
+
+		//default Matrics
+		MatricsControl = 1;
 
 		//default Graphics
 		GraphicsControl = 1;
