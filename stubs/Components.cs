@@ -91,7 +91,7 @@ namespace UnityEngine.AI
 	public enum NavMeshPathStatus { PathComplete, PathPartial, PathInvalid }
 
 	/// <summary>Walks straight to its destination at its speed each frame (no navigation mesh).</summary>
-	public class NavMeshAgent : MonoBehaviour
+	public class NavMeshAgent : Behaviour
 	{
 		public float speed = 3.5f;
 		public float stoppingDistance;
@@ -106,10 +106,11 @@ namespace UnityEngine.AI
 			return true;
 		}
 
-		void Update()
+		/// <summary>The engine's step for this frame, after Update.</summary>
+		internal void Walk()
 		{
 			float left = remainingDistance, step = speed * Time.deltaTime;
-			if (left > 0) transform.position += (destination.Value - transform.position) * Math.Min(1f, step / left);
+			if (left > 0) transform.position = step >= left ? destination.Value : transform.position + (destination.Value - transform.position) * (step / left);
 		}
 	}
 }

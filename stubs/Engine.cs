@@ -8,6 +8,7 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
+using UnityEngine.AI;
 using UnityEngine.Advertisements;
 
 namespace UnityEngine
@@ -115,6 +116,8 @@ namespace UnityEngine
 			time += Time.deltaTime;
 			if (Time.timeScale > 0) Broadcast("FixedUpdate");
 			Broadcast("Update");
+			foreach (NavMeshAgent agent in Live().SelectMany(g => g.GetComponents<NavMeshAgent>()).ToList())
+				if (agent.enabled) agent.Walk();
 			for (Pending due; (due = invokes.Where(i => i.due <= time + 1e-6).OrderBy(i => i.due).FirstOrDefault()) != null;)
 			{
 				invokes.Remove(due);
@@ -129,12 +132,18 @@ namespace UnityEngine
 			Flush();
 		}
 
-		/// <summary>End-of-frame work: deferred Destroy, then a pending scene load.</summary>
+		/// <summary>End-of-frame work: deferred Destroy, a pending scene load, then the Start of
+		/// scripts that became active, so that they start before anything else reaches them.</summary>
 		public static void Flush()
 		{
 			foreach (Object o in destroys.ToList()) Kill(o);
 			destroys.Clear();
-			if (pending is not int index) return;
+			if (pending is int index) Load(index);
+			RunStarts();
+		}
+
+		static void Load(int index)
+		{
 			pending = null;
 			foreach (GameObject g in objects.ToList()) Kill(g);
 			invokes.Clear();
@@ -146,7 +155,6 @@ namespace UnityEngine
 			loading = false;
 			foreach (GameObject g in objects.ToList())
 				if (g.activeInHierarchy) Wake(g);
-			RunStarts();
 		}
 
 		static void Kill(Object o)
