@@ -77,8 +77,8 @@ public class CarTimerScript : MonoBehaviour {
 			GameConstant.counter ++;
 			if (GameConstant.counter == Total)
 			{
+				// Update completes the level later in this frame.
 				isTimeOver = true;
-				gameComplete();
 			}
 			else{
 				this.enabled = false;
