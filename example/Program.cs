@@ -49,7 +49,7 @@ public static class Program
 			else Say("unknown command: " + line);
 			Engine.Flush();
 		}
-		catch (Exception e) when (e is not OutOfMemoryException)
+		catch (Exception e)
 		{
 			Say("error: " + e.GetType().Name + ": " + e.Message);
 		}

@@ -88,7 +88,7 @@ namespace UnityEngine.SceneManagement
 
 namespace UnityEngine.AI
 {
-	public enum NavMeshPathStatus { PathComplete, PathPartial, PathInvalid }
+	public enum NavMeshPathStatus { PathComplete }
 
 	/// <summary>Walks straight to its destination at its speed each frame (no navigation mesh).</summary>
 	public class NavMeshAgent : Behaviour

@@ -102,7 +102,7 @@ namespace UnityEngine
 		/// <summary>The object of that name, an active one first: a button can call a hidden object's script.</summary>
 		public static GameObject Find(string name) => objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy) ?? objects.FirstOrDefault(g => g.name == name);
 
-		internal static IEnumerable<GameObject> Live() => objects.Where(g => !g.destroyed && g.activeInHierarchy);
+		internal static IEnumerable<GameObject> Live() => objects.Where(g => g.activeInHierarchy);
 
 		/// <summary>One frame of 1/60 s.</summary>
 		public static void Step()

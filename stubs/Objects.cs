@@ -82,7 +82,6 @@ namespace UnityEngine
 		public GameObject gameObject => owner;
 		public Transform transform => owner.transform;
 		public string tag => owner.tag;
-		public override string name { get => owner.name; set => owner.name = value; }
 		public T GetComponent<T>() => owner.GetComponent<T>();
 		public T[] GetComponents<T>() => owner.GetComponents<T>();
 	}
@@ -150,7 +149,7 @@ namespace UnityEngine
 
 		public int childCount => children.Count;
 		public Transform GetChild(int index) => children[index];
-		public Transform Find(string name) => children.FirstOrDefault(c => c.name == name);
+		public Transform Find(string name) => children.FirstOrDefault(c => c.gameObject.name == name);
 		public void Translate(Vector3 translation) => position += rotation * translation;
 
 		public void LookAt(Transform target)

@@ -155,7 +155,10 @@ public class LevelTests : Play
 	{
 		StartLevel();
 		Do("click GamePlay HorizontalMovement 0.25", "click GamePlay VerticalMovement 0.5", "frames 900");
-		Assert.Equal((35, 17.5, 342.5), (Angles("Vehicle1").x, Angles("Vehicle1").y, Angles("Vehicle1").z), new Near(1));
+		Vector3 angles = Angles("Vehicle1");
+		Assert.InRange(angles.x, 34, 36);
+		Assert.InRange(angles.y, 16.5, 18.5);
+		Assert.InRange(angles.z, 341.5, 343.5);
 		Assert.True(O("Vehicle1").transform.position.magnitude > 400);
 		Do("tilt 0.5", "click Vehicle1 SetAccelerometer", "frames 900");
 		Assert.False(Shown("AccelerometerDialog"));
