@@ -112,7 +112,6 @@ namespace UnityEngine
 			nextKeys.Clear();
 			mouse = nextMouse;
 			nextMouse = false;
-			RunStarts();
 			time += Time.deltaTime;
 			if (Time.timeScale > 0) Broadcast("FixedUpdate");
 			Broadcast("Update");
