@@ -1,4 +1,3 @@
-using System.Linq;
 using SWS;
 using UnityEngine;
 using UnityEngine.UI;

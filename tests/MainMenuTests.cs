@@ -1,5 +1,3 @@
-using System.Linq;
-using SWS;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using UnityEngine.UI;
