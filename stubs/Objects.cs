@@ -9,8 +9,7 @@ namespace UnityEngine
 	public class Object
 	{
 		internal bool destroyed;
-		string objectName;
-		public virtual string name { get => objectName; set => objectName = value; }
+		public string name { get; set; }
 
 		/// <summary>A destroyed object, like a missing one, tests false and equals null.</summary>
 		public static implicit operator bool(Object o) => !ReferenceEquals(o, null) && !o.destroyed;
