@@ -55,11 +55,11 @@ public class SettingButtonHandler : MonoBehaviour {
 		MatricsControl = 1;
 
 		//default Graphics
-		GraphicsControl = 1;
 		// Saved graphics states: 1 shows high with quality level 4, 2 shows medium with level 2, 3
 		// shows low with level 0. A missing key counts as 1. Any other value leaves quality
 		// unchanged.
 		int gc = PlayerPrefs.GetInt ("GraphicsControls", 1);
+		GraphicsControl = gc;
 		if (gc == 1) {
 			Graphics.sprite = Resources.Load<Sprite> ("high");
 			QualitySettings.SetQualityLevel(4);
@@ -72,9 +72,9 @@ public class SettingButtonHandler : MonoBehaviour {
 		}
 
 		//default Music
-		MusicControl = 1;
 		// Music state 1 sets volume to 1 and state 2 mutes. A missing key counts as 1.
 		int MC = PlayerPrefs.GetInt("MusicControl", 1);
+		MusicControl = MC;
 		if (MC == 1) {
 			audio.volume = 1f;
 			Music.sprite = Resources.Load<Sprite>("On");
@@ -122,16 +122,16 @@ public class SettingButtonHandler : MonoBehaviour {
 
 		if (GraphicsControl == 1) {
 			PlayerPrefs.SetInt ("GraphicsControls", 3);
-			Graphics.sprite = Resources.Load<Sprite>("medium");
-			QualitySettings.SetQualityLevel(2);
-		} else if (GraphicsControl == 2) {
-			PlayerPrefs.SetInt ("GraphicsControls", 2);
 			Graphics.sprite = Resources.Load<Sprite>("low");
 			QualitySettings.SetQualityLevel(0);
-		} else if (GraphicsControl == 3) {
+		} else if (GraphicsControl == 2) {
 			PlayerPrefs.SetInt ("GraphicsControls", 1);
 			Graphics.sprite = Resources.Load<Sprite>("high");
 			QualitySettings.SetQualityLevel(4);
+		} else if (GraphicsControl == 3) {
+			PlayerPrefs.SetInt ("GraphicsControls", 2);
+			Graphics.sprite = Resources.Load<Sprite>("medium");
+			QualitySettings.SetQualityLevel(2);
 		}
 		if (GraphicsControl == 1) {
 			GraphicsControl = 3;

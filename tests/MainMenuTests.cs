@@ -89,10 +89,10 @@ public class MainMenuTests : Play
 		Assert.Equal((2, "medium", 2), (Pref("GraphicsControls"), C<Image>("Graphics").sprite.name, QualitySettings.GetQualityLevel()));
 		Do("load MainMenu");
 		Assert.Equal(("medium", 2), (C<Image>("Graphics").sprite.name, QualitySettings.GetQualityLevel()));
-		Do("click Settings RightButtonGraphics", "click Settings RightButtonGraphics", "click Settings RightButtonGraphics");
+		Do("click Settings LeftButtonGraphics");
 		Assert.Equal((1, "high", 4), (Pref("GraphicsControls"), C<Image>("Graphics").sprite.name, QualitySettings.GetQualityLevel()));
 		Do("click Settings LeftButtonGraphics");
-		Assert.Equal(3, Pref("GraphicsControls"));
+		Assert.Equal((3, "low", 0), (Pref("GraphicsControls"), C<Image>("Graphics").sprite.name, QualitySettings.GetQualityLevel()));
 	}
 
 	[Fact]
@@ -102,7 +102,7 @@ public class MainMenuTests : Play
 		Assert.Equal((0f, "off", 2), (C<AudioSource>("MMSound").volume, C<Image>("On").sprite.name, Pref("MusicControl")));
 		Do("load MainMenu");
 		Assert.Equal((0f, "off"), (C<AudioSource>("MMSound").volume, C<Image>("On").sprite.name));
-		Do("click Settings LeftButtonMusic", "click Settings LeftButtonMusic");
+		Do("click Settings RightButtonMusic");
 		Assert.Equal((1f, "On", 1), (C<AudioSource>("MMSound").volume, C<Image>("On").sprite.name, Pref("MusicControl")));
 	}
 
