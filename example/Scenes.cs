@@ -126,7 +126,7 @@ public static class Scenes
 		GamePlayScript play = Make("GamePlay").AddComponent<GamePlayScript>();
 		play.gameObject.AddComponent<MyInputHandlerScript>();
 		play.gameObject.AddComponent<changeDirection>();
-		play.totalTime = 60;
+		play.totalTime = 120;
 		play.timetext = Add<Text>("TimeText");
 		play.rewardtext = Add<Text>("RewardText");
 		play.rewardbtn = Make("RewardButton");

@@ -5,17 +5,10 @@ using Xunit;
 
 public class LevelObjectTests : Play
 {
-	/// <summary>Starts Level1 without its overall timer, so the vehicles' own timers decide.</summary>
-	static void StartRace()
-	{
-		StartLevel();
-		C<GamePlayScript>("GamePlay").enabled = false;
-	}
-
 	[Fact]
 	public void Job30_VehicleTimers()
 	{
-		StartRace();
+		StartLevel();
 		Do("frames 1790");
 		Assert.Equal("1 : 10", C<TextMesh>("timeText").text);
 		Do("enter Vehicle1 TimeBonus", "frames 1");
@@ -26,13 +19,15 @@ public class LevelObjectTests : Play
 		Do("frames 2100");
 		Assert.Equal(4, GameConstant.counter);
 		Assert.True(C<Image>("CompleteImage").enabled && !C<Image>("FailImage").enabled);
+		Do("frames 210");
+		Assert.True(Shown("GameCompleteDialog"));
 		Assert.Equal(1000, Pref("UserCash"));
 	}
 
 	[Fact]
 	public void TimeBonusStopsAtTotalTimeAndThePlayersTimeoutStopsTheBikes()
 	{
-		StartRace();
+		StartLevel();
 		Do("frames 60", "enter Vehicle1 TimeBonus", "frames 1");
 		Assert.Equal("1 : 39", C<TextMesh>("timeText").text);
 		Do("frames 6030");

@@ -30,9 +30,11 @@ public class LevelTests : Play
 	public void Job20_LevelTimerAndGameOver()
 	{
 		StartLevel();
-		Do("frames 60");
-		Assert.Equal("0 : 59", C<Text>("TimeText").text);
-		Do("frames 3545");
+		Do("frames 30");
+		Assert.Equal("1 : 59", C<Text>("TimeText").text);
+		// The race must outlast the level's 120 s: the player leaves Vehicle1 (100 s) for the car,
+		// and bike4 (105 s) takes two time bonuses.
+		Do("enter Vehicle1 CarPickup", "exit Vehicle1 CarPickup", "frames 1770", "enter bike4 TimeBonus", "frames 600", "enter bike4 TimeBonus", "frames 4805");
 		Assert.True(C<Image>("FailImage").enabled && C<AudioSource>("LevelCompleteSound").isPlaying);
 		Assert.False(C<AudioSource>("gp").isPlaying || Shown("PauseButton") || Shown("WaitImage"));
 		Do("frames 60");
