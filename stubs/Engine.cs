@@ -210,11 +210,14 @@ namespace UnityEngine
 				if (b && b.enabled && b.started && b.gameObject.activeInHierarchy) Call(b, message);
 		}
 
+		/// <summary>Only objects with colliders touch: one without gets a BoxCollider, the kind the scripts look up.</summary>
+		static Collider ColliderOf(GameObject g) => g.GetComponent<Collider>() ?? g.AddComponent<BoxCollider>();
+
 		/// <summary>Two active objects start or stop touching as triggers (OnTriggerEnter, OnTriggerExit), sent to both.</summary>
 		public static void Touch(GameObject a, GameObject b, string message)
 		{
 			if (!a.activeInHierarchy || !b.activeInHierarchy) return;
-			Collider ca = a.GetComponent<Collider>() ?? a.AddComponent<Collider>(), cb = b.GetComponent<Collider>() ?? b.AddComponent<Collider>();
+			Collider ca = ColliderOf(a), cb = ColliderOf(b);
 			foreach (MonoBehaviour s in a.GetComponents<MonoBehaviour>()) Call(s, message, cb);
 			foreach (MonoBehaviour s in b.GetComponents<MonoBehaviour>()) Call(s, message, ca);
 		}
@@ -223,6 +226,8 @@ namespace UnityEngine
 		public static void Collide(GameObject a, GameObject b)
 		{
 			if (!a.activeInHierarchy || !b.activeInHierarchy) return;
+			ColliderOf(a);
+			ColliderOf(b);
 			foreach (MonoBehaviour s in a.GetComponents<MonoBehaviour>()) Call(s, "OnCollisionEnter", new Collision { gameObject = b });
 			foreach (MonoBehaviour s in b.GetComponents<MonoBehaviour>()) Call(s, "OnCollisionEnter", new Collision { gameObject = a });
 		}

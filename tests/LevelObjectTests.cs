@@ -150,8 +150,11 @@ public class LevelObjectTests : Play
 	public void Job38_FallingLamp()
 	{
 		StartLevel();
+		Do("hit Lamp Ground");
+		Assert.True(C<Rigidbody>("Lamp").isKinematic);
 		Do("hit Vehicle1 Lamp");
 		Assert.False(C<Rigidbody>("Lamp").isKinematic);
+		Assert.DoesNotContain(Said, s => s.StartsWith("error"));
 	}
 
 	[Fact]
