@@ -240,7 +240,6 @@ public static class Scenes
 		Make("Beacon", null, "Untagged", false);
 		PlaceTargetWithMouse placer = Make("Placer").AddComponent<PlaceTargetWithMouse>();
 		placer.target = Marker("MouseTarget", 3, 4).gameObject;
-		placer.setTargetOn = walker;
 	}
 
 	/// <summary>A drivable vehicle: tagged Player, with a box collider, a rigidbody and MoveCarScript.</summary>

@@ -213,6 +213,6 @@ public class LevelObjectTests : Play
 	{
 		Do("load Level1", "mouse", "frames 1");
 		Assert.Equal(new Vector3(3, 0, 4).ToString(), O("Placer").transform.position.ToString());
-		Assert.Contains("error: SendMessage SetTarget has no receiver!", Said);
+		Assert.DoesNotContain(Said, s => s.StartsWith("error"));
 	}
 }
