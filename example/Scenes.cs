@@ -165,7 +165,7 @@ public static class Scenes
 		GameObject driver = Make("Driver", player, "MainPlayer");
 		Make("Splash", driver);
 		GameObject wheels = Make("Wheels", driver);
-		for (int i = 1; i <= 4; i++) Add<Animator>("Wheel" + i, wheels);
+		for (int i = 1; i <= 4; i++) Add<Animator>("Wheel" + i, wheels, false);
 		Make("Nitroburner1", player);
 		Make("Nitroburner2", player);
 		GameObject backLights = Make("BackLights", player);

@@ -137,7 +137,7 @@ public class LevelObjectTests : Play
 	{
 		StartLevel();
 		Transform driver = O("Driver").transform, bike2 = O("bike2").transform;
-		Assert.False(driver.GetChild(0).gameObject.activeSelf || bike2.GetChild(0).gameObject.activeSelf);
+		Assert.False(driver.GetChild(0).gameObject.activeSelf || C<Animator>("Wheel4").enabled || bike2.GetChild(0).gameObject.activeSelf);
 		Do("enter Vehicle1 Water", "enter Vehicle1 Water");
 		Assert.False(driver.GetChild(0).gameObject.activeSelf || C<Animator>("Wheel4").enabled);
 		Do("enter Vehicle1 Water");
