@@ -80,6 +80,7 @@ public static class Program
 				Camera view when view.enabled => " camera view " + view.fieldOfView.ToString("0.#"),
 				Animator animator when animator.enabled => " animating",
 				Rigidbody body => (body.isKinematic ? " kinematic" : " rigidbody") + " velocity " + body.velocity,
+				Renderer renderer => " texture offset " + renderer.materials[0].mainTextureOffset,
 				_ => "",
 			};
 		Say(line);
