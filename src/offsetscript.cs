@@ -10,6 +10,6 @@ public class offsetscript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		anim.materials[0].mainTextureOffset= new Vector2( Time.deltaTime,Time.deltaTime);
+		anim.materials[0].mainTextureOffset+= new Vector2( Time.deltaTime,Time.deltaTime);
 	}
 }

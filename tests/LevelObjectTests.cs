@@ -161,8 +161,8 @@ public class LevelObjectTests : Play
 	public void Job39_ScrollingTexture()
 	{
 		StartLevel();
-		Do("frames 1");
-		Assert.Equal(1 / 60f, C<MeshRenderer>("Road").materials[0].mainTextureOffset.x);
+		Do("frames 2");
+		Assert.Equal(2 / 60f, C<MeshRenderer>("Road").materials[0].mainTextureOffset.x, 5);
 	}
 
 	[Fact]
