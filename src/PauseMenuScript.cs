@@ -90,6 +90,7 @@ public class PauseMenuScript : MonoBehaviour {
 			buttonschecked.SetActive (false);
 			Tiltchecked.SetActive (true);
 		BtnControl.SetActive (false);
+		tiltControl.SetActive (true);
 			steeringchecked.SetActive (false);
 		    steering.SetActive (false);
 	
@@ -103,6 +104,7 @@ public class PauseMenuScript : MonoBehaviour {
 		steeringchecked.SetActive (true);
 		steering.SetActive(true);
 		BtnControl.SetActive (false);
+		tiltControl.SetActive (false);
 	
 	}
 	#endregion

@@ -111,8 +111,10 @@ public class LevelTests : Play
 		Assert.True(Shown("SteeringTick") && !Shown("ButtonsTick") && !Shown("TiltTick"));
 		Do("click PauseDialog TiltOptionClicked");
 		Assert.Equal(3, Pref("SteeringControls"));
-		Assert.True(Shown("TiltTick") && !Shown("SteeringTick") && !Shown("SteeringWheel"));
-		Do("click PauseDialog ButtonsOptionClicked");
+		Assert.True(Shown("TiltTick") && Shown("TiltControls") && !Shown("SteeringTick") && !Shown("SteeringWheel"));
+		Do("click PauseDialog SteeringOptionClicked");
+		Assert.False(Shown("TiltControls"));
+		Do("click PauseDialog TiltOptionClicked", "click PauseDialog ButtonsOptionClicked");
 		Assert.Equal(1, Pref("SteeringControls"));
 		Assert.True(Shown("ButtonsTick") && Shown("ButtonControls") && !Shown("TiltTick") && !Shown("TiltControls"));
 	}
