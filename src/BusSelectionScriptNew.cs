@@ -97,10 +97,10 @@ public class BusSelectionScriptNew : MonoBehaviour {
 
 	public void LeftButtonClicked()
 	{
-		// From 2, 3 or 4 the new bus shows Bus5, Bus6 or Bus7; moving from 5 or 6 hides every
-		// model.
+		// From 2, 3, 4 or 5 the new bus shows Bus5, Bus6, Bus7 or Bus8; moving from 6 or 1 hides
+		// every model.
 		if (currentBus == 1) {
-			//Do Nothing
+			HideAllBuses ();
 		} else if (currentBus == 2) {
 			HideAllBuses ();
 			Bus5.SetActive(true);
@@ -115,6 +115,7 @@ public class BusSelectionScriptNew : MonoBehaviour {
 			HideAllInfo ();
 		} else if (currentBus == 5) {
 			HideAllBuses ();
+			Bus8.SetActive(true);
 			HideAllInfo ();
 		} else if (currentBus == 6) {
 			HideAllBuses ();
@@ -141,8 +142,8 @@ public class BusSelectionScriptNew : MonoBehaviour {
 
 	public void RightButtonClicked()
 	{
-		// From 1, 2 or 3 the new bus shows Bus6, Bus7 or Bus8; moving from 4 or 5 hides every
-		// model.
+		// From 1, 2, 3 or 6 the new bus shows Bus6, Bus7, Bus8 or Bus5; moving from 4 or 5 hides
+		// every model.
 		if (currentBus == 1) {
 			HideAllBuses ();
 			Bus6.SetActive(true);
@@ -160,6 +161,10 @@ public class BusSelectionScriptNew : MonoBehaviour {
 			HideAllInfo ();
 		}else if (currentBus == 5) {
 			HideAllBuses ();
+			HideAllInfo ();
+		}else if (currentBus == 6) {
+			HideAllBuses ();
+			Bus5.SetActive(true);
 			HideAllInfo ();
 		}
 

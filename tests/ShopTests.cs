@@ -14,6 +14,11 @@ public class ShopTests : Play
 		Assert.True(Shown("Bus5") && !Shown("locked") && !Shown("Buy"));
 		Do("click BusSelection LeftButtonClicked");
 		Assert.Equal("5000 XPs", C<Text>("BusPrice").text);
+		Assert.False(Shown("Bus5"));
+		Do("click BusSelection RightButtonClicked");
+		Assert.True(Shown("Bus5"));
+		Do("click BusSelection LeftButtonClicked", "click BusSelection LeftButtonClicked", "click BusSelection LeftButtonClicked");
+		Assert.True(Shown("Bus8"));
 	}
 
 	[Fact]
