@@ -140,10 +140,10 @@ public class ReplaceVehicleControlsScript : MonoBehaviour {
 	}
 
 	void OnCollisionEnter (Collision other) {
-		if (other.gameObject.GetComponent<Collider> ().tag == "Player" && this.gameObject.tag == "Ground") {
+		if (other.gameObject.tag == "Player" && this.gameObject.tag == "Ground") {
 			other.gameObject.GetComponent<MoveCarScript>().enabled = false;
 		}
-		if (other.gameObject.GetComponent<BoxCollider> ().tag == "Player" && this.gameObject.tag == "Item") {
+		if (other.gameObject.tag == "Player" && this.gameObject.tag == "Item") {
 			print("hit");
 			other.gameObject.GetComponent<MoveCarScript>().enabled = false;
 			this.gameObject.SetActive(false);
