@@ -106,6 +106,7 @@ using UnityEngine.UI;
 	public void NitroButtonClickedDown1(){
 
 		NitroClicked = true;
+		CancelInvoke ("ambientintensity");
 		Car1AfterBurner1.SetActive (true);
 		Car1AfterBurner2.SetActive (true);
 	}
@@ -125,6 +126,7 @@ using UnityEngine.UI;
 
 			print ("nitro");
 			NitroClicked = true;
+			CancelInvoke ("ambientintensity");
 
 		}
 	}

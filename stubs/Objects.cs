@@ -105,6 +105,7 @@ namespace UnityEngine
 	{
 		internal bool awoken, started;
 		public void Invoke(string methodName, float time) => Engine.invokes.Add(new Engine.Pending { script = this, method = methodName, due = Engine.time + time });
+		public void CancelInvoke(string methodName) => Engine.invokes.RemoveAll(i => i.script == this && i.method == methodName);
 		public static void print(object message) => Debug.Log(message);
 	}
 
