@@ -76,17 +76,17 @@ public void RightButtonUp(){
 		ispressed = false;
 		currentlevel = PlayerPrefs.GetInt ("CurrentLevel",1);
 		if (currentlevel == 1 || currentlevel == 10) {
-			GameObject thing = Instantiate(Resources.Load("Level1", typeof(GameObject))) as GameObject;
+			Instantiate(Resources.Load("Level1", typeof(GameObject)));
 		} else if(currentlevel == 2 || currentlevel == 9) {
-			GameObject thing = Instantiate(Resources.Load("Level2", typeof(GameObject))) as GameObject;
+			Instantiate(Resources.Load("Level2", typeof(GameObject)));
 		}else if(currentlevel == 3 || currentlevel == 8) {
-			GameObject thing = Instantiate(Resources.Load("Level3", typeof(GameObject))) as GameObject;
+			Instantiate(Resources.Load("Level3", typeof(GameObject)));
 		}else if(currentlevel == 4 || currentlevel == 7) {
-			GameObject thing = Instantiate(Resources.Load("Level4", typeof(GameObject))) as GameObject;
+			Instantiate(Resources.Load("Level4", typeof(GameObject)));
 		}else if(currentlevel == 5) {
-			GameObject thing = Instantiate(Resources.Load("Level5", typeof(GameObject))) as GameObject;
+			Instantiate(Resources.Load("Level5", typeof(GameObject)));
 		}else if(currentlevel == 6 ) {
-			GameObject thing = Instantiate(Resources.Load("Level6", typeof(GameObject))) as GameObject;
+			Instantiate(Resources.Load("Level6", typeof(GameObject)));
 		}
 
 	}

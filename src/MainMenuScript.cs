@@ -8,7 +8,7 @@ public class MainMenuScript : MonoBehaviour {
 	public GameObject exitDialogue;
 	public Text totalcash;
 	void Awake () {
-		GameObject thing = Instantiate(Resources.Load("MM", typeof(GameObject))) as GameObject;
+		Instantiate(Resources.Load("MM", typeof(GameObject)));
 
 }
 void Start () {
