@@ -110,7 +110,7 @@ public void RightButtonUp(){
 
 	}
 
-	void fafasff (){
+	void SlowMotionComplete (){
 		HideGameButtons();
 		Time.timeScale = 0.5f;
 		Invoke("ShowCompleteFun",1.5f);
