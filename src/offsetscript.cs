@@ -1,15 +1,15 @@
 using UnityEngine;
 
 public class offsetscript : MonoBehaviour {
-	Renderer anim;
+	Renderer rend;
 	// Use this for initialization
 	void Start () {
-		anim = gameObject.GetComponent<MeshRenderer>();
+		rend = gameObject.GetComponent<MeshRenderer>();
 
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		anim.materials[0].mainTextureOffset+= new Vector2( Time.deltaTime,Time.deltaTime);
+		rend.materials[0].mainTextureOffset+= new Vector2( Time.deltaTime,Time.deltaTime);
 	}
 }
