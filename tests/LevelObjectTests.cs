@@ -6,7 +6,7 @@ using Xunit;
 public class LevelObjectTests : Play
 {
 	[Fact]
-	public void Job30_VehicleTimers()
+	public void VehicleTimers()
 	{
 		StartLevel();
 		Do("frames 1790");
@@ -37,7 +37,7 @@ public class LevelObjectTests : Play
 	}
 
 	[Fact]
-	public void Job31_Checkpoints()
+	public void Checkpoints()
 	{
 		StartLevel();
 		Do("enter Vehicle1 CheckPoint1");
@@ -47,7 +47,7 @@ public class LevelObjectTests : Play
 	}
 
 	[Fact]
-	public void Job32_Crash()
+	public void Crash()
 	{
 		StartLevel();
 		Do("enter Vehicle1 Fail");
@@ -68,7 +68,7 @@ public class LevelObjectTests : Play
 	}
 
 	[Fact]
-	public void Job33_Finish()
+	public void Finish()
 	{
 		StartLevel();
 		Do("enter Vehicle1 Finish", "enter Vehicle1 Finish");
@@ -77,7 +77,7 @@ public class LevelObjectTests : Play
 	}
 
 	[Fact]
-	public void Job34_VehicleSwap()
+	public void VehicleSwap()
 	{
 		StartLevel();
 		Do("frames 60", "enter Vehicle1 CarPickup", "exit Vehicle1 CarPickup");
@@ -108,7 +108,7 @@ public class LevelObjectTests : Play
 	}
 
 	[Fact]
-	public void Job35_Barrier()
+	public void Barrier()
 	{
 		StartLevel();
 		Do("click Barrier openGates");
@@ -120,7 +120,7 @@ public class LevelObjectTests : Play
 	}
 
 	[Fact]
-	public void Job36_Lights()
+	public void Lights()
 	{
 		StartLevel();
 		LightsHandler lights = C<LightsHandler>("Lights");
@@ -133,7 +133,7 @@ public class LevelObjectTests : Play
 	}
 
 	[Fact]
-	public void Job37_Water()
+	public void Water()
 	{
 		StartLevel();
 		Transform driver = O("Driver").transform, bike2 = O("bike2").transform;
@@ -147,7 +147,7 @@ public class LevelObjectTests : Play
 	}
 
 	[Fact]
-	public void Job38_FallingLamp()
+	public void FallingLamp()
 	{
 		StartLevel();
 		Do("hit Lamp Ground");
@@ -158,7 +158,7 @@ public class LevelObjectTests : Play
 	}
 
 	[Fact]
-	public void Job39_ScrollingTexture()
+	public void ScrollingTexture()
 	{
 		StartLevel();
 		Do("frames 2");
@@ -166,7 +166,7 @@ public class LevelObjectTests : Play
 	}
 
 	[Fact]
-	public void Job40_Wheels()
+	public void Wheels()
 	{
 		StartLevel();
 		O("Wheel1").transform.localEulerAngles = new Vector3(40, 0, 0);
@@ -177,7 +177,7 @@ public class LevelObjectTests : Play
 	}
 
 	[Fact]
-	public void Job41_WaypointCamera()
+	public void WaypointCamera()
 	{
 		Do("load Level1", "frames 1");
 		Assert.True(C<splineMove>("WaypointCamera").tween.isPaused);
@@ -190,7 +190,7 @@ public class LevelObjectTests : Play
 	}
 
 	[Fact]
-	public void Job42_Messages()
+	public void Messages()
 	{
 		StartLevel();
 		Do("click Walker PrintText hello", "click Walker RotateSprite 90", "click Walker ActivateForTime Beacon");
@@ -209,7 +209,7 @@ public class LevelObjectTests : Play
 	}
 
 	[Fact]
-	public void Job43_PlaceTarget()
+	public void PlaceTarget()
 	{
 		Do("load Level1", "mouse", "frames 1");
 		Assert.Equal(new Vector3(3, 0, 4).ToString(), O("Placer").transform.position.ToString());

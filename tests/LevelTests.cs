@@ -6,7 +6,7 @@ using Xunit;
 public class LevelTests : Play
 {
 	[Fact]
-	public void Job19_Start()
+	public void LevelStart()
 	{
 		PlayerPrefs.SetInt("SelectedBus", 3);
 		PlayerPrefs.SetInt("CurrentLevel", 9);
@@ -27,7 +27,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void Job20_LevelTimerAndGameOver()
+	public void LevelTimerAndGameOver()
 	{
 		StartLevel();
 		Do("frames 30");
@@ -54,7 +54,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void Job21_LevelComplete()
+	public void LevelComplete()
 	{
 		PlayerPrefs.SetInt("CurrentLevel", 3);
 		PlayerPrefs.SetInt("totalLevels", 3);
@@ -84,7 +84,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void Job22_Pause()
+	public void Pause()
 	{
 		StartLevel();
 		Do("click GamePlay pauseButtonClicked");
@@ -102,7 +102,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void Job23_SteeringOptions()
+	public void SteeringOptions()
 	{
 		Do("load Level1", "click PauseDialog SteeringOptionClicked");
 		Assert.Equal(2, Pref("SteeringControls"));
@@ -120,7 +120,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void Job24_SteerButtons()
+	public void SteerButtons()
 	{
 		StartLevel();
 		Do("click GamePlay LeftButtonDown", "frames 60", "click GamePlay LeftButtonUp", "frames 60");
@@ -130,7 +130,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void Job25_BrakeLights()
+	public void BrakeLights()
 	{
 		StartLevel();
 		Do("click GamePlay BrakeButtonPress");
@@ -140,7 +140,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void Job26_AccelerateAndHandBrake()
+	public void AccelerateAndHandBrake()
 	{
 		StartLevel();
 		MoveCarScript car = C<MoveCarScript>("Vehicle1");
@@ -155,7 +155,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void Job27_Driving()
+	public void Driving()
 	{
 		StartLevel();
 		Do("click GamePlay HorizontalMovement 0.25", "click GamePlay VerticalMovement 0.5", "frames 900");
@@ -170,7 +170,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void Job28_Nitro()
+	public void Nitro()
 	{
 		StartLevel();
 		Do("click Vehicle1 NitroButtonClickedDown1", "frames 30");
@@ -197,7 +197,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void Job29_DoubleReward()
+	public void DoubleReward()
 	{
 		PlayerPrefs.SetInt("UserCash", 500);
 		Do("load MainMenu", "load Level1", "click GamePlay DoubleReward 1000");

@@ -6,7 +6,7 @@ using Xunit;
 public class MainMenuTests : Play
 {
 	[Fact]
-	public void Job01_MenuOpens()
+	public void MenuOpens()
 	{
 		PlayerPrefs.SetInt("UserCash", 500);
 		PlayerPrefs.SetInt("ShowRateDialog", 2);
@@ -29,14 +29,14 @@ public class MainMenuTests : Play
 	}
 
 	[Fact]
-	public void Job02_Play()
+	public void PlayButton()
 	{
 		Do("load MainMenu", "click MainMenu PlayButtonClicked");
 		Assert.Equal("LevelSelection", Engine.SceneName);
 	}
 
 	[Fact]
-	public void Job03_Rate()
+	public void Rate()
 	{
 		Do("load MainMenu", "click MainMenu RateButtonClicked");
 		Assert.Equal(1, Pref("AlreadyRated"));
@@ -49,14 +49,14 @@ public class MainMenuTests : Play
 	}
 
 	[Fact]
-	public void Job04_MoreGames()
+	public void MoreGames()
 	{
 		Do("load MainMenu", "click MainMenu MoreButtonClicked");
 		Assert.Contains("open URL market://search?q=pub:Sample Studio Inc.", Said);
 	}
 
 	[Fact]
-	public void Job05_Exit()
+	public void Exit()
 	{
 		Do("load MainMenu", "key Escape", "frames 1");
 		Assert.Contains("ad shown", Said);
@@ -68,7 +68,7 @@ public class MainMenuTests : Play
 	}
 
 	[Fact]
-	public void Job06_SettingsDialog()
+	public void SettingsDialog()
 	{
 		PlayerPrefs.SetInt("UserCash", 70);
 		Do("load MainMenu");
@@ -81,7 +81,7 @@ public class MainMenuTests : Play
 	}
 
 	[Fact]
-	public void Job07_GraphicsQuality()
+	public void GraphicsQuality()
 	{
 		Do("load MainMenu");
 		Assert.Equal(4, QualitySettings.GetQualityLevel());
@@ -96,7 +96,7 @@ public class MainMenuTests : Play
 	}
 
 	[Fact]
-	public void Job08_Music()
+	public void Music()
 	{
 		Do("load MainMenu", "click Settings RightButtonMusic");
 		Assert.Equal((0f, "off", 2), (C<AudioSource>("MMSound").volume, C<Image>("On").sprite.name, Pref("MusicControl")));
@@ -107,7 +107,7 @@ public class MainMenuTests : Play
 	}
 
 	[Fact]
-	public void Job09_SpeedUnit()
+	public void SpeedUnit()
 	{
 		Do("load MainMenu", "click Settings LeftButtonMatrics");
 		Assert.Equal((2, "kmh"), (Pref("MatricsControl"), C<Image>("Matrics").sprite.name));
@@ -116,7 +116,7 @@ public class MainMenuTests : Play
 	}
 
 	[Fact]
-	public void Job10_MenuCameras()
+	public void MenuCameras()
 	{
 		Do("load MainMenu", "click MainCamera move_2", "frames 30");
 		Assert.True((O("MainCamera").transform.position - O("SecondPos").transform.position).magnitude < 0.1f);

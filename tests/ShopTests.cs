@@ -5,7 +5,7 @@ using Xunit;
 public class ShopTests : Play
 {
 	[Fact]
-	public void Job11_Browse()
+	public void Browse()
 	{
 		Do("load BusSelection", "click BusSelection RightButtonClicked");
 		Assert.True(Shown("Bus6") && !Shown("Bus5") && Shown("locked") && Shown("Buy"));
@@ -22,7 +22,7 @@ public class ShopTests : Play
 	}
 
 	[Fact]
-	public void Job12_Buy()
+	public void Buy()
 	{
 		PlayerPrefs.SetInt("UserCash", 1500);
 		Do("load BusSelection", "click BusSelection RightButtonClicked", "click BusSelection BuyButtonClicked");
@@ -46,7 +46,7 @@ public class ShopTests : Play
 	}
 
 	[Fact]
-	public void Job13_Select()
+	public void Select()
 	{
 		PlayerPrefs.SetInt("Bus6Status", 1);
 		Do("load BusSelection", "click BusSelection LeftButtonClicked", "click BusSelection SelectButtonClicked");
@@ -64,7 +64,7 @@ public class ShopTests : Play
 	}
 
 	[Fact]
-	public void Job14_UnlockEverything()
+	public void UnlockEverything()
 	{
 		Do("load BusSelection", "click BusSelection RightButtonClicked", "click BusSelection unlockAllButtonClicked");
 		Assert.Equal(0, Pref("Bus2Status"));
@@ -74,7 +74,7 @@ public class ShopTests : Play
 	}
 
 	[Fact]
-	public void Job15_BackAndVideoButton()
+	public void BackAndVideoButton()
 	{
 		Do("load BusSelection", "frames 1");
 		Assert.False(Shown("VideoButton"));
@@ -89,7 +89,7 @@ public class ShopTests : Play
 public class LevelSelectionTests : Play
 {
 	[Fact]
-	public void Job16_Locks()
+	public void Locks()
 	{
 		PlayerPrefs.SetInt("totalLevels", 3);
 		Do("load LevelSelection");
@@ -98,7 +98,7 @@ public class LevelSelectionTests : Play
 	}
 
 	[Fact]
-	public void Job17_PickALevel()
+	public void PickALevel()
 	{
 		Do("load LevelSelection", "click LevelSelection LevelButtonClicked 4");
 		Assert.Equal(5, Pref("CurrentLevel"));
@@ -109,7 +109,7 @@ public class LevelSelectionTests : Play
 	}
 
 	[Fact]
-	public void Job18_Back()
+	public void Back()
 	{
 		Do("load LevelSelection", "click LevelSelection BackButtonClicked");
 		Assert.Equal("MainMenu", Engine.SceneName);
